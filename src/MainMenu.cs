@@ -47,7 +47,7 @@ public class MainMenu : MonoBehaviour {
 				else if(Rank.guiTexture.HitTest(Input.GetTouch(0).position))
 				{
 					PlaySound(clickSound);
-					Application.LoadLevel(4);
+					Application.LoadLevel(3);
 				}
 				else if(Friends.guiTexture.HitTest(Input.GetTouch(0).position))
 				{
