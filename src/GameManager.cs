@@ -476,10 +476,10 @@ public class GameManager : MonoBehaviour {
 			if (Player.position.x > level[i].position.x + (distanceInterval * preloadLevelParts)/2)
 			{
 				//arbitrary formula to center preloadedlevel parts under the distance at which player dies.
-				level[i].position = new Vector3 (levelStartPoint.position.x +nextDistance,levelStartPoint.position.y,levelStartPoint.position.z);
 				// nextDistance keeps growing from the value LoadLevel or ReloadLevel left, so each
 				// recycled part lands one interval beyond the furthest one placed.
 				nextDistance+=distanceInterval;//nextdistance is multiplied by number of levelparts(0,1,2,..).Creates cumulative distance which always changes.
+				level[i].position = new Vector3 (levelStartPoint.position.x +nextDistance,levelStartPoint.position.y,levelStartPoint.position.z);
 			}
 		}
 		foreach (obstacles obj in Obstacles){//obstacles check bellow.

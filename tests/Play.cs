@@ -44,4 +44,27 @@ static class Play
 		Rect r = GameObject.Find(name).GetComponent<GUITexture>().GetScreenRect();
 		return Run(FormattableString.Invariant($"tap {r.x + r.width / 2} {r.y + r.height / 2}"));
 	}
+
+	public static RunController Runner { get { return GameObject.FindGameObjectWithTag("Player").GetComponent<RunController>(); } }
+
+	public static GameObject[] Obstacles { get { return Engine.objects.Where(go => go.tag.StartsWith("Obstacle")).ToArray(); } }
+
+	// From the menu into the run, with its first tap; the obstacles are taken off the path if asked.
+	public static void StartRun (bool clearPath)
+	{
+		if (Application.loadedLevelName != "DemoLevel")
+			Tap("Play");
+		if (clearPath)
+			foreach (GameObject obstacle in Obstacles)
+				obstacle.SetActive(false);
+		Run("tap 400 240");
+	}
+
+	// Ends the run on an obstacle put just ahead of the player.
+	public static void Crash ()
+	{
+		Obstacles[0].SetActive(true);
+		Obstacles[0].transform.position = new Vector3(Runner.transform.position.x + 1.5f, 1, 0);
+		Run("wait 0.5");
+	}
 }
