@@ -279,7 +279,7 @@ public class GameManager : MonoBehaviour {
 			
 			unlockedItems=PlayerPrefs.GetString("unlockedItems");
 			int savedCoins = PlayerPrefs.GetInt("coins");
-			if(!unlockedItems.Contains("1") && savedCoins>=150)
+			if(!unlockedItems.Contains("1") && savedCoins>=200)
 			{
 				UI.upgradesButton.texture = unlockButtonTexture_new;
 			}
@@ -291,7 +291,7 @@ public class GameManager : MonoBehaviour {
 			{
 				UI.upgradesButton.texture = unlockButtonTexture_new;
 			}
-			else if(!unlockedItems.Contains("4") && savedCoins>=300)
+			else if(!unlockedItems.Contains("4") && savedCoins>=2000)
 			{
 				UI.upgradesButton.texture = unlockButtonTexture_new;
 			}
