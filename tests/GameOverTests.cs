@@ -42,8 +42,7 @@ public class GameOverTests
 			Play.StartRun(true);
 			Play.Crash();
 			Assert.Contains("button Upgrades: " + shop.icon + " at", Play.Run("show"));
-			Play.Tap("Restart");
-			Play.Run("wait 0.2");
+			Play.Restart();
 		}
 	}
 
@@ -55,14 +54,13 @@ public class GameOverTests
 		Play.Run("wait 9");
 		Play.Crash();
 		int coins = PlayerPrefs.GetInt("coins");
-		Play.Tap("Restart");
-		string screen = Play.Run("wait 0.2", "show");
+		string screen = Play.Restart() + Play.Run("show");
 		Assert.Contains("player at (0.0, 1.0, 0.0)", screen);
 		Assert.Contains("level parts at x 18.0, 28.0, 38.0, 48.0, 58.0, 68.0", screen);
 		Assert.Equal(10, Play.Obstacles.Count(go => go.activeSelf));
 		Assert.Contains("text Score: Metres: 0", screen);
 		Assert.Contains("text StartHint: TAP TO START", screen);
-		Assert.DoesNotContain("Restart", screen);
+		Assert.DoesNotContain("button Restart", screen);
 		Play.StartRun(true);
 		Play.Run("wait 2");
 		Play.Crash();

@@ -61,10 +61,15 @@ static class Play
 	}
 
 	// Ends the run on an obstacle put just ahead of the player.
-	public static void Crash ()
+	public static string Crash ()
 	{
 		Obstacles[0].SetActive(true);
 		Obstacles[0].transform.position = new Vector3(Runner.transform.position.x + 1.5f, 1, 0);
-		Run("wait 0.5");
+		return Run("wait 0.5");
+	}
+
+	public static string Restart ()
+	{
+		return Tap("Restart") + Run("wait 0.2");
 	}
 }

@@ -48,8 +48,7 @@ public class RunTests
 		Assert.True(Play.Runner.transform.position.x < 8);
 		Assert.Equal("2,3", PlayerPrefs.GetString("Achievements"));
 		Assert.Equal(0, PlayerPrefs.GetInt("Ach4available"));
-		Play.Tap("Restart");
-		Play.Run("wait 0.2");
+		Play.Restart();
 		Assert.False(Play.Runner.gameOver);
 		Assert.DoesNotContain(Play.Obstacles, go => go.tag == "Obstacle1");
 	}
