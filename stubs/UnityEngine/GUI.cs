@@ -56,8 +56,10 @@ namespace UnityEngine
 			return clientRect;
 		}
 
+		// The scroll position is kept within the view.
 		public static Vector2 BeginScrollView (Rect position, Vector2 scrollPosition, Rect viewRect, bool alwaysShowHorizontal, bool alwaysShowVertical)
 		{
+			scrollPosition = new Vector2(Math.Max(0, Math.Min(scrollPosition.x, viewRect.width - position.width)), Math.Max(0, Math.Min(scrollPosition.y, viewRect.height - position.height)));
 			scrollViews.Push(new[] { new Rect(offset.x, offset.y, 0, 0), clip });
 			clip = new Rect(position.x + offset.x, position.y + offset.y, position.width, position.height);
 			offset = new Vector2(clip.x - scrollPosition.x, clip.y - scrollPosition.y);
