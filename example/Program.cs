@@ -110,7 +110,7 @@ public static class Host
 			UnityEngine.UI.Text uiText = go.GetComponent<UnityEngine.UI.Text>();
 			AudioSource audio = go.GetComponent<AudioSource>();
 			if (text && text.enabled)
-				Console.WriteLine("text " + go.name + ": " + text.text);
+				Console.WriteLine("text " + go.name + ": " + text.text + "  [font " + text.fontSize + ", scale " + go.transform.localScale + "]");
 			if (texture && texture.enabled)
 				Console.WriteLine("button " + go.name + ": " + texture.texture.name + " at " + texture.GetScreenRect());
 			if (uiText)
@@ -122,6 +122,9 @@ public static class Host
 		GoogleMobileAdsCustomScript admob = UnityEngine.Object.FindObjectOfType<GoogleMobileAdsCustomScript>();
 		if (admob && admob.bannerView != null)
 			Console.WriteLine("banner " + (admob.bannerView.showing ? "shown" : "hidden"));
+		int facebooks = Engine.objects.Sum(go => go.GetComponents<Facebook.IOSFacebook>().Length);
+		if (facebooks > 0)
+			Console.WriteLine("IOSFacebook components: " + facebooks);
 		GameObject player = GameObject.FindGameObjectWithTag("Player");
 		if (player)
 		{

@@ -58,4 +58,35 @@ public class ScreenTests
 		Assert.Equal(0, PlayerPrefs.GetInt("activeBurst"));
 		Assert.Equal(50, PlayerPrefs.GetInt("coins"));
 	}
+
+	[Fact]
+	public void ButtonsAndTextsScaleWithTheScreensShape ()
+	{
+		Play.NewPlayer();
+		Host.Start(480, 800);
+		Assert.Contains("button Play: play at (216,496 48x48)", Play.Run("show"));
+		Play.Tap("Play");
+		Assert.Contains("text Score: Metres: 0  [font 25, scale (7.0, 4.2, 1.0)]", Play.Run("show"));
+	}
+
+	[Fact]
+	public void GizmosLabelEachObstacleKindsHeightsTheStartAndTheSpawnPoint ()
+	{
+		Play.NewPlayer();
+		Play.Tap("Play");
+		string[] drawn = Play.Run("gizmos").Split('\n').Select(line => line.Split(" size")[0]).ToArray();
+		Assert.Equal(new[] { "label \"Rock Min-Max: \\n1 - 1;\" at (8.0, 1.0, 0.0)", "label \"Bird Max: 3.5;\" at (11.5, 3.5, 0.0)",
+			"label \"Bird Min: 2.5;\" at (11.5, 2.5, 0.0)", "wire sphere at (18.0, 0.0, 0.0) radius 0.1",
+			"label \"Level and obstacles start point\" at (18.0, -0.2, 0.0)", "label \"SPAWN POINT\" at (0.0, 1.0, 0.0)", "" }, drawn);
+	}
+
+	[Fact]
+	public void TheIOSLoaderHandsTheSDKOneIOSFacebookReusedAcrossLevels ()
+	{
+		Play.NewPlayer();
+		Play.Run("level 3", "level 4");
+		Facebook.IOSFacebook facebook = Assert.Single(Engine.objects.SelectMany(go => go.GetComponents<Facebook.IOSFacebook>()));
+		Assert.Same(facebook, FB.CompiledFacebookLoader.facebook);
+		Assert.Null(GameObject.Find("FacebookLoader").GetComponent<Facebook.IOSFacebookLoader>());
+	}
 }

@@ -107,6 +107,11 @@ namespace UnityEngine
 			return components.OfType<T>().FirstOrDefault();
 		}
 
+		public T[] GetComponents<T> () where T : Component
+		{
+			return components.OfType<T>().ToArray();
+		}
+
 		public void SetActive (bool value)
 		{
 			if (activeSelf == value)
