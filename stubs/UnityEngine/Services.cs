@@ -83,7 +83,7 @@ namespace UnityEngine
 		public static int width = 800, height = 480;
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Ended, Canceled }
 
 	// Screen pixels, bottom-left origin.
 	public struct Touch
