@@ -90,7 +90,7 @@ static class Levels
 		game.achivementDescription = game.panel.AddComponent<Text>();
 		game.PlayerSpawnPoint = Point("PlayerSpawnPoint", 0, 1);
 		game.levelStartPoint = Point("levelStartPoint", 8, 0);
-		game.levelPart = Box(Prefab("LevelPart", "Untagged"), 10, 1, false);
+		game.levelPart = Box(Prefab("LevelPart"), 10, 1, false);
 		game.Obstacles = new List<obstacles> { Kind("Rock", 1, 1), Kind("Bird", 2.5f, 3.5f) };
 		Box(Point("StartPlatform", 3.5f, 0), 19, 1, false); // under the spawn point, up to the first level part
 
@@ -99,8 +99,8 @@ static class Levels
 		player.AddComponent<Rigidbody2D>().gravityScale = 3;
 		player.AddComponent<BoxCollider2D>();
 		player.AddComponent<RunController>().bursts = new[] {
-			Prefab("Star Burst", "Untagged"), Prefab("Glowing Star Burst", "Untagged"), Prefab("Cloud Burst", "Untagged"),
-			Prefab("Smiley Burst", "Untagged"), Prefab("Skull Burst", "Untagged") };
+			Prefab("Star Burst"), Prefab("Glowing Star Burst"), Prefab("Cloud Burst"),
+			Prefab("Smiley Burst"), Prefab("Skull Burst") };
 
 		GameObject camera = new GameObject("Main Camera");
 		camera.transform.position = new Vector3(0, 3, -10);
@@ -163,7 +163,7 @@ static class Levels
 	}
 
 	// A prefab: an object kept outside the scene, cloned by Instantiate.
-	static Transform Prefab (string name, string tag)
+	static Transform Prefab (string name, string tag = "Untagged")
 	{
 		GameObject prefab = new GameObject(name) { tag = tag };
 		Engine.objects.Remove(prefab);
