@@ -8,6 +8,8 @@ using Facebook;
 
 static class Levels
 {
+	public static bool adsEnabled = true; // GameManager's inspector setting for the next run level built
+
 	public static string Build (int level)
 	{
 		switch (level)
@@ -62,6 +64,7 @@ static class Levels
 		GameObject managerObject = new GameObject("GameManager");
 		managerObject.AddComponent<AchieveInstantiate>();
 		GameManager game = managerObject.AddComponent<GameManager>();
+		game.adsEnabled = adsEnabled;
 		game.UI = new ui {
 			ScoreUI = Label("Score", 0.15f, 0.95f, ""),
 			newRecordUI = Label("NewRecord", 0.15f, 0.95f, ""),

@@ -78,6 +78,9 @@ public static class Host
 			Chartboost.noFill = w.Length == 1 || w[1] == "chartboost" ? w[0] == "nofill" : Chartboost.noFill;
 			AdRequest.noFill = w.Length == 1 || w[1] == "admob" ? w[0] == "nofill" : AdRequest.noFill;
 			break;
+		case "ads":
+			Levels.adsEnabled = w.Length == 1 || w[1] != "off";
+			break;
 		case "gizmos":
 			Engine.DrawGizmos().ForEach(Console.WriteLine);
 			break;
@@ -92,7 +95,7 @@ public static class Host
 		case "":
 			break;
 		default:
-			Console.WriteLine("commands: tap X Y, drag X Y DY, key K, wait S, level N, nofill/fill [chartboost|admob], gizmos, show, prefs, quit");
+			Console.WriteLine("commands: tap X Y, drag X Y DY, key K, wait S, level N, nofill/fill [chartboost|admob], ads on|off, gizmos, show, prefs, quit");
 			break;
 		}
 		if (Engine.quit)

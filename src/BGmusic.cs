@@ -95,8 +95,8 @@ public class BGmusic : MonoBehaviour {
 	
     void didCompleteRewardedVideo(CBLocation location, int reward)
     {
-        // videoWatched is never reset here, so one object pays coins for at most one completed
-        // video.
+        // videoWatched is cleared by GameManager's Restart five restarts after a paid video, so
+        // one completed video is paid until then.
         if(motherObject == 1 && videoWatched == 0){
 
         PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") + reward);

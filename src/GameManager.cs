@@ -210,9 +210,9 @@ public class GameManager : MonoBehaviour {
 		if(playerControls.gameOver)
 		{
 			
-			// Bands are exclusive below and inclusive above. Scores of 0.99 or less keep the
-			// previous coinAmount, which is 0 on the first run. Past 30.99 the coins equal whole
-			// metres, so 42.7 gives 42.
+			// Bands are exclusive below and inclusive above. Scores of 0.99 or less give no coins,
+			// as Restart sets coinAmount back to 0. Past 30.99 the coins equal whole metres, so
+			// 42.7 gives 42.
 			if(score>0.99 & score<=2.99)
 			{
 				coinAmount=1;
@@ -312,7 +312,7 @@ public class GameManager : MonoBehaviour {
 			
 		#region Chartboost ad show
 		// Rewarded videos are cached or offered only until bgmusicObj.videoWatched is 1. Restart
-		// clears that flag after videoCounter reaches 5.
+		// clears that flag each time videoCounter reaches 5.
 		if(!ChartboostSDK.Chartboost.hasRewardedVideo(ChartboostSDK.CBLocation.Default) & bgmusicObj.videoWatched!=1)
 		{
 			ChartboostSDK.Chartboost.cacheRewardedVideo(ChartboostSDK.CBLocation.Default);
@@ -393,14 +393,14 @@ public class GameManager : MonoBehaviour {
 				}
 				else if(UI.myRank.HitTest(Input.GetTouch(0).position))
 				{
-					admobAndroidClass.bannerView.Hide();
+					if(adsEnabled){admobAndroidClass.bannerView.Hide();}
 					PlaySound(UI.clickSound);	
 					Application.LoadLevel(3);
 					
 				}
 				else if(UI.mainMenuButton.HitTest(Input.GetTouch(0).position))
 				{
-					admobAndroidClass.bannerView.Hide();
+					if(adsEnabled){admobAndroidClass.bannerView.Hide();}
 					PlaySound(UI.clickSound);	
 					Application.LoadLevel(0);
 				}
@@ -499,10 +499,10 @@ public class GameManager : MonoBehaviour {
 				for(int n=0; n<Obstacles[rnd].passedObstacles.Count; n++)
 				{
 					
-						// Obstacles are respawned only when exactly half the pool has been passed,
+						// Obstacles are respawned once half the pool or more has been passed,
 						// 10 of 20 for four types, and only when the random type's passed list is
 						// as long as the current one. Other counts leave them waiting.
-						if(passed == (obstaclesPreloadCount/2) && (Obstacles[rnd].passedObstacles.Count==obj.passedObstacles.Count))
+						if(passed >= (obstaclesPreloadCount/2) && (Obstacles[rnd].passedObstacles.Count==obj.passedObstacles.Count))
 						{
 							newObstaclePos.y = levelStartPoint.position.y + Random.Range (Obstacles[rnd].Positions.min.y,Obstacles[rnd].Positions.max.y);
 							
@@ -514,10 +514,11 @@ public class GameManager : MonoBehaviour {
 								
 							newObstaclePos.x += Random.Range(Obstacles[rnd].Positions.min.x, Obstacles[rnd].Positions.max.x); 
 							
-							// Removing at j shifts the later entries down, so the next pass at
-							// this j sees a different obstacle. passed is lowered to match.
+							// Removing at j shifts the later entries down, so the next j sees a
+							// different obstacle. passed is lowered to match.
 							Obstacles[rnd].passedObstacles.RemoveAt(j);
 							passed--;
+							break;
 						}
 				}
 			}
@@ -663,6 +664,7 @@ public class GameManager : MonoBehaviour {
 		
 		playerControls.Reset();
 		coinsAdded=0;
+		coinAmount=0;
 		currentCoins = PlayerPrefs.GetInt("coins");
 		interstitialShown = 0;
 		coinCheckDone=0;
@@ -674,10 +676,11 @@ public class GameManager : MonoBehaviour {
 			bgmusicObj.videoCounter+=1;
 		}
 		// Once five restarts have passed after a watched video, the rewarded video is offered
-		// again.
+		// again and the count starts over for the next one.
 		if(bgmusicObj.videoCounter==5)
 		{
 			bgmusicObj.videoWatched=0;
+			bgmusicObj.videoCounter=0;
 		}
 	}
 	

@@ -45,21 +45,24 @@ public class AdsTests
 		AudioSource music = Object.FindObjectOfType<BGmusic>().GetComponent<AudioSource>();
 		Play.StartRun(true);
 		Play.Crash();
-		int coins = PlayerPrefs.GetInt("coins");
-		Assert.Contains("button Video", Play.Run("show"));
-		Assert.Contains("Chartboost: rewarded video shown", Play.Tap("Video"));
-		Assert.False(music.isPlaying);
-		Play.Run("wait 3.1");
-		Assert.Equal(coins + Chartboost.reward, PlayerPrefs.GetInt("coins"));
-		Assert.True(music.isPlaying);
-		string screen = Play.Run("wait 2.5", "show");
-		Assert.Contains("text Coins: Coins: " + (coins + Chartboost.reward), screen);
-		Assert.DoesNotContain("Video", screen);
+		for (int video = 1; video <= 2; video++) // the second video is paid and offered again as the first
+		{
+			int coins = PlayerPrefs.GetInt("coins");
+			Assert.Contains("button Video", Play.Run("show"));
+			Assert.Contains("Chartboost: rewarded video shown", Play.Tap("Video"));
+			Assert.False(music.isPlaying);
+			Play.Run("wait 3.1");
+			Assert.Equal(coins + Chartboost.reward, PlayerPrefs.GetInt("coins"));
+			Assert.True(music.isPlaying);
+			string screen = Play.Run("wait 2.5", "show");
+			Assert.Contains("text Coins: Coins: " + (coins + Chartboost.reward), screen);
+			Assert.DoesNotContain("Video", screen);
 
-		Play.Restart();
-		Assert.DoesNotContain("button Video", string.Concat(Enumerable.Range(0, 4).Select(i => GameOver())));
-		Play.StartRun(true);
-		Play.Crash();
+			Play.Restart();
+			Assert.DoesNotContain("button Video", string.Concat(Enumerable.Range(0, 4).Select(i => GameOver())));
+			Play.StartRun(true);
+			Play.Crash();
+		}
 		Assert.Contains("button Video", Play.Run("show"));
 	}
 

@@ -65,15 +65,21 @@ public class GameOverTests
 		Play.Run("wait 2");
 		Play.Crash();
 		Assert.Equal(coins + 2, PlayerPrefs.GetInt("coins"));
+		Play.Restart();
+		Play.StartRun(true);
+		Play.Crash(); // under a metre: no coins
+		Assert.Equal(coins + 2, PlayerPrefs.GetInt("coins"));
 	}
 
 	[Fact]
 	public void EachGameOverButtonDoesItsJob ()
 	{
-		foreach (var button in new[] { new { name = "Rank", level = "Rank" }, new { name = "MainMenu", level = "MainMenu" },
-			new { name = "FriendScores", level = "FriendScores" }, new { name = "Upgrades", level = "Upgrades" } })
+		foreach (var button in new[] { new { name = "Rank", level = "Rank", ads = "on" }, new { name = "MainMenu", level = "MainMenu", ads = "on" },
+			new { name = "Rank", level = "Rank", ads = "off" }, new { name = "MainMenu", level = "MainMenu", ads = "off" },
+			new { name = "FriendScores", level = "FriendScores", ads = "on" }, new { name = "Upgrades", level = "Upgrades", ads = "on" } })
 		{
 			Play.NewPlayer();
+			Play.Run("ads " + button.ads);
 			Play.StartRun(true);
 			Play.Crash();
 			Play.Tap(button.name);

@@ -12,11 +12,12 @@ using Xunit;
 // Plays the game through the example's typed commands, as a player does.
 static class Play
 {
-	// A new player (no saved settings) at the main menu, ads filling.
+	// A new player (no saved settings) at the main menu, ads on and filling.
 	public static void NewPlayer ()
 	{
 		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".prefs");
 		Engine.quit = Chartboost.noFill = AdRequest.noFill = false;
+		Host.Run("ads on");
 		Host.Start(800, 480);
 	}
 

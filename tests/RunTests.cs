@@ -28,7 +28,15 @@ public class RunTests
 	{
 		Play.NewPlayer();
 		Play.StartRun(true);
+		// Two rocks are the fifth and sixth obstacles passed, in the same frame; two obstacles come back ahead.
+		GameObject[] rocks = Play.Obstacles.Where(go => go.name == "Rock(Clone)").Take(2).ToArray();
+		GameObject[] others = Play.Obstacles.Except(rocks).ToArray();
+		for (int i = 0; i < others.Length; i++)
+			others[i].transform.position = new Vector3(i < 4 ? 20 + i : 1000, 1, 0);
+		rocks[0].transform.position = new Vector3(30, 1, 0);
+		rocks[1].transform.position = new Vector3(30, 1, 0);
 		Play.Run("wait 8.5");
+		Assert.Equal(2, Play.Obstacles.Count(go => go.activeSelf && go.transform.position.x > 60));
 		Transform player = Play.Runner.transform;
 		float[] parts = Engine.objects.Where(go => go.name == "LevelPart(Clone)").Select(go => go.transform.position.x).OrderBy(x => x).ToArray();
 		Assert.Equal(new float[] { 28, 38, 48, 58, 68, 78 }, parts);
