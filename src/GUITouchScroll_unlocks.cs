@@ -146,16 +146,16 @@ public class GUITouchScroll_unlocks : MonoBehaviour
 			false);
 	
 		//width for the texture 80%
-		float x = (float)((int)(rowSize.x * 0.80));
+		float x = (int)(rowSize.x * 0.80);
 		
 		// calculate the first row rectangle
 		Rect textureRow = new Rect (0, 0, x, rowSize.y);
 		
-		x = (float)((int)(rowSize.x * 0.82));
+		x = (int)(rowSize.x * 0.82);
 
-		float y = (float)((int)(rowSize.x * 0.18));
+		float buttonWidth = (int)(rowSize.x * 0.18);
 		//width for the button
-		Rect buttonRow = new Rect (x, 0, y, rowSize.y / 2);
+		Rect buttonRow = new Rect (x, 0, buttonWidth, rowSize.y / 2);
 
 		// Always five items, no matter what count or numRows hold.
 		for (int i = 0; i < 5; i++) {
@@ -274,21 +274,21 @@ public class GUITouchScroll_unlocks : MonoBehaviour
 
 				// Style precedence runs from the affordable locked style up to the active style,
 				// which wins over both.
-				string ugh = "Button";
+				string buttonStyle = "Button";
 				if (PlayerPrefs.GetInt ("coins") >= coins &&
 				    !PlayerPrefs.GetString ("unlockedItems").Contains (i.ToString ())){
-					ugh = "unlockableButton";
+					buttonStyle = "unlockableButton";
 				}
 				if (buttonText.Equals ("Active!")) {
 					
-					ugh = "activeButton";
+					buttonStyle = "activeButton";
 				}	
 
 
 				// The owned check runs before the purchase check, so a click on an owned item
 				// never charges coins. A purchase click makes the item owned, and the first check
 				// is already past.
-				if (GUI.Button (buttonRow, buttonText, optionsSkin.GetStyle (ugh))) {
+				if (GUI.Button (buttonRow, buttonText, optionsSkin.GetStyle (buttonStyle))) {
 					if (PlayerPrefs.GetString ("unlockedItems").Contains (i.ToString ()) 
 					    && !buttonText.Equals ("Active!")){
 						PlayerPrefs.SetInt ("activeBurst", i);
