@@ -698,23 +698,23 @@ public class GameManager : MonoBehaviour {
 		float distance = 0;
 		for(int i=0;i<Obstacles.Count;i++)
 		{
-			string s = Obstacles[i].obstaclePrefab.name + " Min: " + (levelStartPoint.position.y + Obstacles[i].Positions.min.y).ToString() + ";";
-			string b = Obstacles[i].obstaclePrefab.name + " Max: " + (levelStartPoint.position.y + Obstacles[i].Positions.max.y).ToString() + ";";
+			string minLabel = Obstacles[i].obstaclePrefab.name + " Min: " + (levelStartPoint.position.y + Obstacles[i].Positions.min.y).ToString() + ";";
+			string maxLabel = Obstacles[i].obstaclePrefab.name + " Max: " + (levelStartPoint.position.y + Obstacles[i].Positions.max.y).ToString() + ";";
 						
-			Vector3 p = new Vector3(levelStartPoint.position.x,levelStartPoint.position.y +Obstacles[i].Positions.max.y,levelStartPoint.position.z);
-			Vector3 a = new Vector3(levelStartPoint.position.x,levelStartPoint.position.y +Obstacles[i].Positions.min.y,levelStartPoint.position.z);
+			Vector3 maxPoint = new Vector3(levelStartPoint.position.x,levelStartPoint.position.y +Obstacles[i].Positions.max.y,levelStartPoint.position.z);
+			Vector3 minPoint = new Vector3(levelStartPoint.position.x,levelStartPoint.position.y +Obstacles[i].Positions.min.y,levelStartPoint.position.z);
 			
 			// When min and max y are almost the same, one combined label is drawn instead of two.
 			if(Mathf.Abs(Obstacles[i].Positions.max.y-Obstacles[i].Positions.min.y)>0.05)//checks if Max and Min y positions
 			{
-			GizmoText.DrawTextBox(p, new Vector2(distance,0),50,100,20,b,7,Color.green);
+			GizmoText.DrawTextBox(maxPoint, new Vector2(distance,0),50,100,20,maxLabel,7,Color.green);
 			}
 			else
 			{
-			s = Obstacles[i].obstaclePrefab.name + " Min-Max: \n" + (levelStartPoint.position.y + Obstacles[i].Positions.min.y).ToString() + " - " + (levelStartPoint.position.y + Obstacles[i].Positions.max.y).ToString() + ";";
+			minLabel = Obstacles[i].obstaclePrefab.name + " Min-Max: \n" + (levelStartPoint.position.y + Obstacles[i].Positions.min.y).ToString() + " - " + (levelStartPoint.position.y + Obstacles[i].Positions.max.y).ToString() + ";";
 			}
 			
-			GizmoText.DrawTextBox(a, new Vector2(distance,0),50,100,20,s,7,Color.green);
+			GizmoText.DrawTextBox(minPoint, new Vector2(distance,0),50,100,20,minLabel,7,Color.green);
 			
 			distance+=3.5f;//cool effect :). Spreads obstacle names in a cool way so they don't overlap each other.
 			
